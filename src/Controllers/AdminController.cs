@@ -1,0 +1,113 @@
+using System;
+using System.Linq;
+using System.Web;
+using System.Web.Mvc;
+using musicx.Models;
+
+
+namespace musicx.Controllers
+{
+    public class AdminController : Controller
+    {
+        private IUploadSong songupload;
+        DatabaseEntities db = new DatabaseEntities();
+        public AdminController(IUploadSong _S)
+        {
+            songupload = _S;
+        }
+        public ActionResult Index()
+        {
+
+            return View();
+
+        }
+        public ActionResult Admin()
+        {
+            var songList = db.songs.ToList();
+            return View(songList);
+
+        }
+        public ActionResult search(string search)
+        {
+
+            return View();
+
+        }
+        public ActionResult upload()
+        {
+
+            return View();
+        }
+        [HttpPost()]
+        public ActionResult uploadSong()
+
+        {
+            song s = new song();
+            s.Name = Request["title"];
+            s.category = Request["category"];
+            s.artist = Request["artist"];
+
+            HttpPostedFileBase file = Request.Files[0];
+            string FileName = System.IO.Path.ChangeExtension(System.IO.Path.GetFileName(file.FileName), ".mp3");
+            string Extension = Server.MapPath("/songs/" + FileName);
+
+            file.SaveAs(Extension);
+            string DBPath = "/songs/" + FileName;
+            s.filePath = DBPath;
+            songupload.Upload(s);
+            return RedirectToAction("/Admin");
+        }
+        public ActionResult About()
+        {
+            ViewBag.Message = "Your application description page.";
+
+            return View();
+        }
+
+        public ActionResult Contact()
+        {
+            ViewBag.Message = "Your contact page.";
+
+            return View();
+        }
+        [HttpPost()]
+        public ActionResult UpdateSubmit(int id, string title, string category, string artist)
+        {
+            var temp = db.songs.Find(id);
+            temp.Name = Request["title"];
+            temp.category = Request["category"];
+            temp.artist = Request["artist"];
+            HttpPostedFileBase file = Request.Files[0];
+            if (file == null || file.ContentLength == 0)
+            {
+                temp.filePath = db.songs.Find(id).filePath;
+
+            }
+
+
+            else
+            {
+                string FileName = System.IO.Path.ChangeExtension(System.IO.Path.GetFileName(file.FileName), ".mp3");
+                string Extension = Server.MapPath("/songs/" + FileName);
+
+                file.SaveAs(Extension);
+                string FilefullPath = "~/songs/" + FileName;
+                temp.filePath = FilefullPath;
+            }
+
+            db.SaveChanges();
+            return RedirectToAction("Admin");
+        }
+        public ActionResult Update(int id)
+        {
+            var temp =db.songs.Find(id);
+            return View(temp);
+
+        }
+        public ActionResult Delete(int id)
+        {
+            songupload.delete(id);
+            return RedirectToAction("/Admin");
+        }
+    }
+}

@@ -1,0 +1,41 @@
+using System;
+using System.Linq;
+using System.Web;
+
+namespace musicx.Models
+{
+    public interface IUserAdd
+    {
+        Boolean Add(user u);
+        Boolean check(string name);
+        song Check(string name);
+    }
+    public class UserAdd:IUserAdd
+    {
+        public Boolean Add(user u)
+        {
+            using (var db = new DatabaseEntities())
+            {
+                db.users.Add(u);
+                db.SaveChanges();
+                return true;
+            }
+        }
+        public Boolean check(string name)
+        {
+            using (var db = new DatabaseEntities())
+            {
+
+                return db.users.Any(u => u.User_Name == name);
+            }
+        }
+        public song Check(string name)
+        {
+            using (var db = new DatabaseEntities())
+            {
+
+                return db.songs.First(s => s.Name == name);
+            }
+        }
+    }
+}
