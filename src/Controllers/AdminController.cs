@@ -91,7 +91,7 @@ namespace musicx.Controllers
                 string Extension = Server.MapPath("/songs/" + FileName);
 
                 file.SaveAs(Extension);
-                string FilefullPath = "~/songs/" + FileName;
+                string FilefullPath = "/songs/" + FileName;
                 temp.filePath = FilefullPath;
             }
 

@@ -89,7 +89,7 @@ namespace musicx.Controllers
             string Extension = Server.MapPath("/songs/" + DBPath);
 
             file.SaveAs(Extension);
-            s.filePath = DBPath;
+            s.filePath = "/songs/" + DBPath;
             songupload.Upload(s);
             return RedirectToAction("/Home");
         }
