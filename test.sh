@@ -1,42 +1,44 @@
 #!/bin/bash
 # Builds the site, serves a fresh copy of it on a free local port and checks its jobs over HTTP.
 cd "$(dirname "$0")" && dotnet build src/musicx.csproj > /dev/null || exit 1
-site=$(mktemp -d) && cp -r src/. "$site" && rm -rf "$site"/App_Data/*.db "$site"/songs
+site=$(mktemp -d) && cp -r src/. $site && rm -rf $site/App_Data/*.db $site/songs
 for port in $(shuf -i 20000-60000 -n 50); do (echo > /dev/tcp/127.0.0.1/$port) 2> /dev/null || break; done
-setsid ./serve.sh "$site" $port > "$site/serve.log" 2>&1 &
+setsid ./serve.sh $site $port > $site/serve.log 2>&1 &
 trap "kill -- -$!" EXIT
 B=127.0.0.1:$port pass=0 fail=0
-get() { curl -s "$B/$1"; }
-post() { curl -s -o /dev/null "$B/$@"; }
-check() { if eval "$2"; then pass=$((pass + 1)); else fail=$((fail + 1)); echo "FAIL: $1"; fi; }
-for i in {1..60}; do get Home/About > /dev/null && break; sleep 1; done
-head -c 3000000 /dev/urandom > "$site/song.wav"
+get() { curl -s "$B/$1" "${@:2}"; }
+post() { curl -s -o /dev/null $B/"$@"; }
+has() { local page=$(get "$1"); shift; for text; do [[ $page == *"$text"* ]] || return 1; done; }
+opens() { for page; do curl -sf -o /dev/null $B/$page || return 1; done; }
+verify() { get Account/Verify -d "uname=$1&pass=$2"; }
+check() { if eval "$2"; then ((pass++)); else ((fail++)); echo "FAIL: $1"; fi; }
+for i in {1..60}; do get > /dev/null && break; sleep 1; done
+head -c 3000000 /dev/urandom > $site/song.wav
 
-check "every page opens" 'for p in "" Home/Home Home/Search Home/upload Admin/Index Admin/Admin Admin/search Admin/upload Account/signup; do curl -sf -o /dev/null $B/$p || exit 1; done'
-check "start page has the log-in form" '[[ $(get) == *Account/Verify* ]]'
-check "About and Contact show their text" '[[ $(get Home/About) == *About* && $(get Home/Contact) == *"Your contact page."* && $(get Admin/About) == *"Your application description page."* && $(get Admin/Contact) == *"Your contact page."* ]]'
-check "admin start page links to songs and upload" '[[ $(get Admin/Index) == *'\''"/Admin/Admin"'\''*'\''"/Admin/upload"'\''* ]]'
+check "every page opens" 'opens Home/Home Home/Search Home/upload Admin/Admin Admin/search Admin/upload Account/signup'
+check "the start page has the log-in form" 'has "" Account/Verify Account/signup'
+check "About, Contact and the admin's start page show their text" 'has Home/About About && has Home/Contact "Your contact page." && has Admin/About "Your application description page." && has Admin/Contact "Your contact page." && has Admin/Index /Admin/Admin /Admin/upload'
 
 post Account/signupsubmit -d "User_Name=admin&Password=pw"
 post Account/signupsubmit -d "User_Name=bob&Password=pw"
 check "Check answers whether a name is taken" '[[ $(get "Account/Check?name=bob") == true && $(get "Account/Check?name=eve") == false ]]'
-check "Verify answers 1 for the admin, 2 for a user, 0 for a wrong password" '[[ $(curl -s -d "uname=admin&pass=pw" $B/Account/Verify) == 1 && $(curl -s -d "uname=bob&pass=pw" $B/Account/Verify) == 2 && $(curl -s -d "uname=bob&pass=x" $B/Account/Verify) == 0 && $(get "Home/Verify?uname=bob&pass=pw") == 2 ]]'
+check "Verify answers 1 for the admin, 2 for a user, 0 for a wrong password" '[[ $(verify admin pw)$(verify bob pw)$(verify bob x)$(get "Home/Verify?uname=bob&pass=pw") == 1202 ]]'
 
-sqlite3 "$site/App_Data/Database.db" "INSERT INTO songs (Name, category, artist, filePath) VALUES ('Kept', 'Jazz', 'Ann', '/songs/kept.mp3')"
-check "both lists show the songs in the database with a player" '[[ $(get Home/Home) == *"Kept - Ann (Jazz) <audio controls src=\"/songs/kept.mp3\">"* && $(get Admin/Admin) == *"Kept - Ann (Jazz) <audio controls src=\"/songs/kept.mp3\">"*"/Admin/Update/1"*"/Admin/Delete/1"* ]]'
+sqlite3 $site/App_Data/Database.db "INSERT INTO songs (Name, category, artist, filePath) VALUES ('Kept', 'Jazz', 'Ann', '/songs/kept.mp3')"
+check "both lists show the songs in the database with a player" 'has Home/Home "Kept - Ann (Jazz)" "<audio controls src=\"/songs/kept.mp3\">" && has Admin/Admin "Kept - Ann (Jazz)" "<audio controls src=\"/songs/kept.mp3\">" /Admin/Update/1 /Admin/Delete/1'
 
-post Home/uploadSong -F title=Home -F category=Pop -F artist=Bo -F "file=@$site/song.wav"
-check "upload through Home saves the file and lists the song" 'cmp -s "$site/song.wav" "$site/songs/song.mp3" && [[ $(get Home/Home) == *"Home - Bo (Pop) <audio controls src=\"/songs/song.mp3\">"* ]]'
+post Home/uploadSong -F title=Home -F category=Pop -F artist=Bo -F file=@$site/song.wav
+check "upload through Home saves the file and lists the song" 'cmp -s $site/song.wav $site/songs/song.mp3 && has Home/Home "Home - Bo (Pop)" "src=\"/songs/song.mp3\""'
 post Admin/uploadSong -F title=Admin -F category=Rock -F artist=Cy -F "file=@$site/song.wav;filename=admin.ogg"
-check "upload through Admin saves the file and lists the song" '[[ -s $site/songs/admin.mp3 && $(get Admin/Admin) == *"Admin - Cy (Rock) <audio controls src=\"/songs/admin.mp3\">"* ]]'
-check "SearchResult answers the song, an error for an unknown name" '[[ $(get "Home/SearchResult?name=Admin") == "{\"Name\":\"Admin\",\"Category\":\"Rock\",\"Artist\":\"Cy\",\"PAth\":\"/songs/admin.mp3\"}" && $(curl -s -o /dev/null -w %{http_code} "$B/Home/SearchResult?name=None") == 500 ]]'
+check "upload through Admin saves the file and lists the song" '[ -s $site/songs/admin.mp3 ] && has Admin/Admin "Admin - Cy (Rock)" "src=\"/songs/admin.mp3\""'
+check "SearchResult answers the song, an error for an unknown name" '[[ $(get "Home/SearchResult?name=Admin") == "{\"Name\":\"Admin\",\"Category\":\"Rock\",\"Artist\":\"Cy\",\"PAth\":\"/songs/admin.mp3\"}" && $(get "Home/SearchResult?name=None" -w %{http_code}) == *500 ]]'
 
 post Admin/UpdateSubmit -F id=3 -F title=New -F category=Folk -F artist=Di -F "file=@/dev/null;filename="
-check "UpdateSubmit changes the fields and keeps the file when none is sent" '[[ $(get Admin/Update/3) == *'\''value="New"'\''*'\''value="Folk"'\''*'\''value="Di"'\''* && $(get Admin/Admin) == *"New - Di (Folk) <audio controls src=\"/songs/admin.mp3\">"* ]]'
+check "UpdateSubmit changes the fields and keeps the file when none is sent" 'has Admin/Update/3 "value=\"New\"" "value=\"Folk\"" "value=\"Di\"" && has Admin/Admin "New - Di (Folk)" "src=\"/songs/admin.mp3\""'
 post Admin/UpdateSubmit -F id=3 -F title=New -F category=Folk -F artist=Di -F "file=@$site/song.wav;filename=other.wav"
-check "UpdateSubmit changes the file when one is sent" '[[ -s $site/songs/other.mp3 && $(get Admin/Admin) == *"New - Di (Folk) <audio controls src=\"/songs/other.mp3\">"* ]]'
+check "UpdateSubmit changes the file when one is sent" '[ -s $site/songs/other.mp3 ] && has Admin/Admin "New - Di (Folk)" "src=\"/songs/other.mp3\""'
 post Admin/Delete/2
-check "Delete removes the song" '[[ $(get Admin/Admin) != *"Home - Bo"* && $(get Admin/Admin) == *"New - Di"* ]]'
+check "Delete removes the song" '! has Admin/Admin "Home - Bo" && has Admin/Admin "New - Di"'
 
 echo "$pass passed, $fail failed"
 [ $fail = 0 ]

@@ -14,12 +14,7 @@ namespace Ninject
 
     public class Binding<T>
     {
-        readonly StandardKernel kernel;
-
-        public Binding(StandardKernel kernel)
-        {
-            this.kernel = kernel;
-        }
+        internal StandardKernel kernel;
 
         public void To<TImplementation>() where TImplementation : T
         {
@@ -38,7 +33,7 @@ namespace Ninject
 
         public Binding<T> Bind<T>()
         {
-            return new Binding<T>(this);
+            return new Binding<T> { kernel = this };
         }
 
         public object GetService(Type type)
@@ -51,8 +46,7 @@ namespace Ninject
 
         public IEnumerable<object> GetServices(Type type)
         {
-            var service = GetService(type);
-            return service == null ? new object[0] : new[] { service };
+            return new[] { GetService(type) }.Where(service => service != null);
         }
 
         internal object Create(Type type)

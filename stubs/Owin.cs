@@ -48,12 +48,7 @@ namespace Microsoft.Owin
 
     public struct PathString
     {
-        public PathString(string value)
-        {
-            Value = value;
-        }
-
-        public string Value { get; }
+        public PathString(string value) { }
     }
 }
 

@@ -9,18 +9,11 @@ namespace WebActivatorEx
     [AttributeUsage(AttributeTargets.Assembly, AllowMultiple = true)]
     public class PreApplicationStartMethodAttribute : Attribute
     {
-        readonly Type type;
-        readonly string methodName;
+        public readonly Action Invoke;
 
         public PreApplicationStartMethodAttribute(Type type, string methodName)
         {
-            this.type = type;
-            this.methodName = methodName;
-        }
-
-        public void Invoke()
-        {
-            type.GetMethod(methodName).Invoke(null, null);
+            Invoke = () => type.GetMethod(methodName).Invoke(null, null);
         }
     }
 
