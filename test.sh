@@ -4,7 +4,7 @@ cd "$(dirname "$0")" && dotnet build src/musicx.csproj > /dev/null || exit 1
 site=$(mktemp -d) && cp -r src/. $site && rm -rf $site/App_Data/*.db $site/songs
 for port in $(shuf -i 20000-60000 -n 50); do (echo > /dev/tcp/127.0.0.1/$port) 2> /dev/null || break; done
 setsid ./serve.sh $site $port > $site/serve.log 2>&1 &
-trap "kill -- -$!" EXIT
+trap "kill -- -$!; rm -rf $site" EXIT
 B=127.0.0.1:$port pass=0 fail=0
 get() { curl -s "$B/$1" "${@:2}"; }
 post() { curl -s -o /dev/null $B/"$@"; }

@@ -20,7 +20,7 @@ namespace SqliteEF6
 
         protected override string GetDbProviderManifestToken(DbConnection connection)
         {
-            return "";
+            return "ISO8601";
         }
 
         protected override DbCommandDefinition CreateDbCommandDefinition(DbProviderManifest manifest, DbCommandTree commandTree)
