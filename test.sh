@@ -12,7 +12,7 @@ has() { local page=$(get "$1"); shift; for text; do [[ $page == *"$text"* ]] || 
 opens() { for page; do curl -sf -o /dev/null $B/$page || return 1; done; }
 verify() { get Account/Verify -d "uname=$1&pass=$2"; }
 check() { if eval "$2"; then ((pass++)); else ((fail++)); echo "FAIL: $1"; fi; }
-for i in {1..60}; do get > /dev/null && break; sleep 1; done
+for i in {1..60}; do opens "" && break; sleep 1; done
 head -c 3000000 /dev/urandom > $site/song.wav
 
 check "every page opens" 'opens Home/Home Home/Search Home/upload Admin/Admin Admin/search Admin/upload Account/signup'
