@@ -46,6 +46,7 @@ namespace musicx.Controllers
                     }
                 }
             }
+            Session["admin"] = i == 1;
             return Json(i, JsonRequestBehavior.AllowGet);
         }
     }

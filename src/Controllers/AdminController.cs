@@ -15,6 +15,11 @@ namespace musicx.Controllers
         {
             songupload = _S;
         }
+        protected override void OnAuthorization(AuthorizationContext filterContext)
+        {
+            if (!(Session["admin"] is true))
+                filterContext.Result = new HttpUnauthorizedResult();
+        }
         public ActionResult Index()
         {
 
@@ -55,7 +60,7 @@ namespace musicx.Controllers
             string DBPath = "/songs/" + FileName;
             s.filePath = DBPath;
             songupload.Upload(s);
-            return RedirectToAction("/Admin");
+            return RedirectToAction("Admin");
         }
         public ActionResult About()
         {
@@ -107,7 +112,7 @@ namespace musicx.Controllers
         public ActionResult Delete(int id)
         {
             songupload.delete(id);
-            return RedirectToAction("/Admin");
+            return RedirectToAction("Admin");
         }
     }
 }

@@ -34,6 +34,7 @@ namespace musicx.Controllers
                     }
                 }
             }
+            Session["admin"] = i == 1;
             return Json(i, JsonRequestBehavior.AllowGet);
         }
         public ActionResult Index()
@@ -59,7 +60,7 @@ namespace musicx.Controllers
         public JsonResult SearchResult(string name)
         {
             var song = a.Check(name);
-            return Json(new { Name = song.Name, Category = song.category, Artist = song.artist, PAth = song.filePath }, "JSON", JsonRequestBehavior.AllowGet);
+            return Json(song == null ? null : new { Name = song.Name, Category = song.category, Artist = song.artist, PAth = song.filePath }, "JSON", JsonRequestBehavior.AllowGet);
 
         }
 
@@ -91,7 +92,7 @@ namespace musicx.Controllers
             file.SaveAs(Extension);
             s.filePath = "/songs/" + DBPath;
             songupload.Upload(s);
-            return RedirectToAction("/Home");
+            return RedirectToAction("Home");
         }
     }
 }

@@ -24,7 +24,8 @@ namespace musicx.Models
         public void delete(int id)
         {
             song s = db.songs.Find(id);
-            db.songs.Remove(s);
+            if (s != null)
+                db.songs.Remove(s);
             db.SaveChanges();
         }
     }

@@ -34,7 +34,7 @@ namespace musicx.Models
             using (var db = new DatabaseEntities())
             {
 
-                return db.songs.First(s => s.Name == name);
+                return db.songs.FirstOrDefault(s => s.Name == name);
             }
         }
     }
