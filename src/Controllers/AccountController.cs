@@ -8,9 +8,9 @@ namespace musicx.Controllers
     {
         private IUserAdd add;
         DatabaseEntities db = new DatabaseEntities();
-        public AccountController(IUserAdd a)
+        public AccountController(IUserAdd add)
         {
-            this.add = a;
+            this.add = add;
         }
         // GET: Account
         public ActionResult signup()

@@ -11,9 +11,9 @@ namespace musicx.Controllers
     {
         private IUploadSong songupload;
         DatabaseEntities db = new DatabaseEntities();
-        public AdminController(IUploadSong _S)
+        public AdminController(IUploadSong songupload)
         {
-            songupload = _S;
+            this.songupload = songupload;
         }
         protected override void OnAuthorization(AuthorizationContext filterContext)
         {

@@ -8,13 +8,13 @@ namespace musicx.Controllers
 {
     public class HomeController : Controller
     {
-        IUserAdd a;
+        IUserAdd add;
         private IUploadSong songupload;
         DatabaseEntities db = new DatabaseEntities();
-        public HomeController(IUserAdd u, IUploadSong _s)
+        public HomeController(IUserAdd add, IUploadSong songupload)
         {
-            this.a = u;
-            songupload = _s;
+            this.add = add;
+            this.songupload = songupload;
         }
         public JsonResult Verify(string uname, string pass)
         {
@@ -59,7 +59,7 @@ namespace musicx.Controllers
         }
         public JsonResult SearchResult(string name)
         {
-            var song = a.Check(name);
+            var song = add.Check(name);
             return Json(song == null ? null : new { Name = song.Name, Category = song.category, Artist = song.artist, PAth = song.filePath }, "JSON", JsonRequestBehavior.AllowGet);
 
         }
