@@ -54,11 +54,10 @@ namespace musicx.Controllers
 
             HttpPostedFileBase file = Request.Files[0];
             string FileName = System.IO.Path.ChangeExtension(System.IO.Path.GetFileName(file.FileName), ".mp3");
-            string Extension = Server.MapPath("/songs/" + FileName);
+            string ServerPath = Server.MapPath("/songs/" + FileName);
 
-            file.SaveAs(Extension);
-            string DBPath = "/songs/" + FileName;
-            s.filePath = DBPath;
+            file.SaveAs(ServerPath);
+            s.filePath = "/songs/" + FileName;
             songupload.Upload(s);
             return RedirectToAction("Admin");
         }
@@ -78,14 +77,14 @@ namespace musicx.Controllers
         [HttpPost()]
         public ActionResult UpdateSubmit(int id, string title, string category, string artist)
         {
-            var temp = db.songs.Find(id);
-            temp.Name = Request["title"];
-            temp.category = Request["category"];
-            temp.artist = Request["artist"];
+            var song = db.songs.Find(id);
+            song.Name = Request["title"];
+            song.category = Request["category"];
+            song.artist = Request["artist"];
             HttpPostedFileBase file = Request.Files[0];
             if (file == null || file.ContentLength == 0)
             {
-                temp.filePath = db.songs.Find(id).filePath;
+                song.filePath = db.songs.Find(id).filePath;
 
             }
 
@@ -93,11 +92,10 @@ namespace musicx.Controllers
             else
             {
                 string FileName = System.IO.Path.ChangeExtension(System.IO.Path.GetFileName(file.FileName), ".mp3");
-                string Extension = Server.MapPath("/songs/" + FileName);
+                string ServerPath = Server.MapPath("/songs/" + FileName);
 
-                file.SaveAs(Extension);
-                string FilefullPath = "/songs/" + FileName;
-                temp.filePath = FilefullPath;
+                file.SaveAs(ServerPath);
+                song.filePath = "/songs/" + FileName;
             }
 
             db.SaveChanges();
@@ -105,8 +103,8 @@ namespace musicx.Controllers
         }
         public ActionResult Update(int id)
         {
-            var temp =db.songs.Find(id);
-            return View(temp);
+            var song =db.songs.Find(id);
+            return View(song);
 
         }
         public ActionResult Delete(int id)

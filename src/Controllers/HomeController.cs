@@ -85,12 +85,11 @@ namespace musicx.Controllers
             s.artist = Request["artist"];
 
             HttpPostedFileBase file = Request.Files[0];
-            string Filename = System.IO.Path.GetFileName(file.FileName);
-            string DBPath = System.IO.Path.ChangeExtension(Filename, ".mp3");
-            string Extension = Server.MapPath("/songs/" + DBPath);
+            string FileName = System.IO.Path.ChangeExtension(System.IO.Path.GetFileName(file.FileName), ".mp3");
+            string ServerPath = Server.MapPath("/songs/" + FileName);
 
-            file.SaveAs(Extension);
-            s.filePath = "/songs/" + DBPath;
+            file.SaveAs(ServerPath);
+            s.filePath = "/songs/" + FileName;
             songupload.Upload(s);
             return RedirectToAction("Home");
         }
