@@ -59,7 +59,7 @@ namespace musicx.Controllers
         }
         public JsonResult SearchResult(string name)
         {
-            var song = add.Check(name);
+            var song = add.FindSong(name);
             return Json(song == null ? null : new { Name = song.Name, Category = song.category, Artist = song.artist, PAth = song.filePath }, "JSON", JsonRequestBehavior.AllowGet);
 
         }

@@ -8,7 +8,7 @@ namespace musicx.Models
     {
         Boolean Add(user u);
         Boolean check(string name);
-        song Check(string name);
+        song FindSong(string name);
     }
     public class UserAdd:IUserAdd
     {
@@ -29,7 +29,7 @@ namespace musicx.Models
                 return db.users.Any(u => u.User_Name == name);
             }
         }
-        public song Check(string name)
+        public song FindSong(string name)
         {
             using (var db = new DatabaseEntities())
             {
